@@ -1039,14 +1039,14 @@ namespace BtnGen2
 
 			// For the out file:  get the base output directory 
 			// and the calculated file name
-			if (strBaseOutPath[nLength-1] == '\\')
+			if (strBaseOutPath[nLength-1] == System.IO.Path.DirectorySeparatorChar)
 			{
 				strOutPath = strBaseOutPath;
 			}
 			else
 			{
 				strOutPath = strBaseOutPath;
-				strOutPath += '\\';
+				strOutPath += System.IO.Path.DirectorySeparatorChar;
 			}
 
 
@@ -1080,7 +1080,7 @@ namespace BtnGen2
 				{
 				case 0:
 					// State suffixes are off = 1, on = 2 and on-click = 3. For example,
-					// "C:\out\LogIn7" becomes "C:\out\LogIn72.png" for the on image.
+					// "/tmp/out/LogIn7" becomes "/tmp/out/LogIn72.png" for the on image.
 					onBtnPCTL.BITMAP.Save (strOutPath+"2.png", ImageFormat.Png);
 					offBtnPCTL.BITMAP.Save (strOutPath+"1.png", ImageFormat.Png);
 					disBtnPCTL.BITMAP.Save (strOutPath+"3.png", ImageFormat.Png);
