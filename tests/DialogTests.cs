@@ -1,7 +1,9 @@
 namespace BtnGen2.Tests
 {
 	using System.Data;
+	using System.Drawing;
 	using System.Windows.Forms;
+	using Microsoft.Win32;
 	using NUnit.Framework;
 
 	[TestFixture]
@@ -47,7 +49,7 @@ namespace BtnGen2.Tests
 		}
 
 		[Test]
-		public void RecordsAddedInEditDataAreReloadedWithoutDoubles()
+		public void RecordsAddedAndDeletedInEditDataAreReloadedWithoutDoubles()
 		{
 			AddRecord("Log In", null, false);
 			AddRecord("Cancel", "cancelbtn", true);
@@ -55,17 +57,62 @@ namespace BtnGen2.Tests
 
 			Answer("DataEditor", delegate(Form editor)
 			{
-				DataRow added = GridRecords(editor).NewRow();
+				DataTable records = GridRecords(editor);
+				records.Rows[1].Delete();
+				DataRow added = records.NewRow();
 				added["vchButtonCaption"] = "Help";
-				GridRecords(editor).Rows.Add(added);
+				records.Rows.Add(added);
 				Press(editor, "OK");
 			});
 			Click(main, "ID_Data_Edit_Data");
 
-			Assert.AreEqual(3, main.GetRecordCount());
+			Assert.AreEqual(2, main.GetRecordCount());
 			Click(main, "btnLast");
 			Assert.AreEqual("Help", Field<TextBox>(main, "labelEDT").Text);
-			Assert.AreEqual("3 of  3", Field<Label>(main, "lblNavLocation").Text);
+			Assert.AreEqual("2 of  2", Field<Label>(main, "lblNavLocation").Text);
+			Click(main, "btnNavPrev");
+			Assert.AreEqual("Log In", Field<TextBox>(main, "labelEDT").Text);
+		}
+
+		[Test]
+		public void OptionsWithoutUserSettingsKeepTheDatabasePathAndWriteTheRest()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(SettingsKey);
+			Start();
+			string[] images = new string[4];
+			for (int n = 0; n < 4; ++n)
+				images[n] = SourceImage("image" + (n + 1) + ".png", Color.White);
+
+			string shownDbPath = null;
+			Answer("optionsFrm", delegate(Form options)
+			{
+				shownDbPath = Field<TextBox>(options, "dbFilePathEDT").Text;
+				Field<TextBox>(options, "outputDirEDT").Text = outDir;
+				for (int n = 0; n < 4; ++n)
+					Field<TextBox>(options, "img" + (n + 1) + "EDT").Text = images[n];
+				Field<ComboBox>(options, "grfxTypeCMBO").SelectedIndex = 3;
+				Press(options, "OK");
+			});
+			Click(main, "ID_Tools_Options");
+			Assert.AreEqual(dbPath, shownDbPath);
+			Assert.AreEqual(dbPath, Registry.LocalMachine.OpenSubKey(SettingsKey).GetValue("DbFilePath"));
+
+			main.Dispose();
+			Start();
+			Assert.AreEqual(outDir, Field<TextBox>(main, "outputDirEDT").Text);
+			for (int n = 0; n < 4; ++n)
+				Assert.AreEqual(images[n], Field<TextBox>(main, "img" + (n + 1) + "EDT").Text);
+			Assert.AreEqual("BMP", Field<ComboBox>(main, "grfxTypeCMBO").Text);
+
+			Answer("optionsFrm", delegate(Form options)
+			{
+				Field<TextBox>(options, "outputDirEDT").Text = dir;
+				Field<TextBox>(options, "dbFilePathEDT").Text = "";
+				Press(options, "CANCEL");
+			});
+			Click(main, "ID_Tools_Options");
+			Assert.AreEqual(outDir, Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("OutputDirPath"));
+			Assert.AreEqual(dbPath, Registry.LocalMachine.OpenSubKey(SettingsKey).GetValue("DbFilePath"));
 		}
 
 		[Test]

@@ -1,5 +1,7 @@
 namespace BtnGen2.Tests
 {
+	using System.Drawing;
+	using System.Drawing.Imaging;
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
@@ -115,6 +117,115 @@ namespace BtnGen2.Tests
 			Answer("DialogForm", delegate(Form dialog) { Press(dialog, "OK"); });
 			Click(main, "dirsearchBTN");
 			Assert.AreEqual(chosen, outputDir.Text);
+		}
+
+		[Test]
+		public void ImageButtonsShowTheChosenImageAndSaveDrawsOnIt()
+		{
+			AddRecord("Go", null, false);
+			Start();
+
+			// The multi-state box first: it redraws every preview.
+			ChooseFile(SourceImage("blue.png", Color.Blue));
+			Click(main, "fileSearch2BTN");
+			ChooseFile(SourceImage("yellow.png", Color.Yellow));
+			Click(main, "fileSearch4BTN");
+
+			// The caption is drawn in the middle, so a corner shows the image.
+			Assert.AreEqual(Color.Blue.ToArgb(), Field<PreviewCtl>(main, "offBtnPCTL").BITMAP.GetPixel(0, 0).ToArgb());
+			Assert.AreEqual(Color.Yellow.ToArgb(), Field<PreviewCtl>(main, "singleBtnPCTL").BITMAP.GetPixel(0, 0).ToArgb());
+			Click(main, "ID_File_Save");
+			using (Bitmap saved = new Bitmap(Path.Combine(outDir, "Go1.png")))
+				Assert.AreEqual(Color.Yellow.ToArgb(), saved.GetPixel(0, 0).ToArgb());
+		}
+
+		[Test]
+		public void GraphicTypeSetsTheFormatThatSaveWrites()
+		{
+			AddRecord("One", null, false);
+			AddRecord("Two", "two", true);
+			Start();
+			ComboBox type = Field<ComboBox>(main, "grfxTypeCMBO");
+
+			type.SelectedIndex = 1;
+			Click(main, "ID_File_Save");
+			Click(main, "btnNavNext");
+			type.SelectedIndex = 2;
+			Click(main, "ID_File_Save");
+
+			CollectionAssert.AreEquivalent(new string[] {"One1.jpg", "two1.gif", "two2.gif", "two3.gif"},
+				Directory.GetFiles(outDir).Select(Path.GetFileName));
+			using (Image jpg = Image.FromFile(Path.Combine(outDir, "One1.jpg")))
+				Assert.AreEqual(ImageFormat.Jpeg.Guid, jpg.RawFormat.Guid);
+			using (Image gif = Image.FromFile(Path.Combine(outDir, "two2.gif")))
+				Assert.AreEqual(ImageFormat.Gif.Guid, gif.RawFormat.Guid);
+		}
+
+		private PreviewCtl[] Previews()
+		{
+			return new string[] {"onBtnPCTL", "offBtnPCTL", "disBtnPCTL", "singleBtnPCTL"}
+				.Select(name => Field<PreviewCtl>(main, name)).ToArray();
+		}
+
+		[Test]
+		public void TypingACaptionRedrawsThePreviewsAndSaveWritesIt()
+		{
+			AddRecord("Log In", null, false);
+			Start();
+			Bitmap[] before = Previews().Select(preview => preview.BITMAP).ToArray();
+
+			Field<TextBox>(main, "labelEDT").Text = "Sign On";
+
+			for (int n = 0; n < 4; ++n)
+				Assert.IsFalse(SameImage(before[n], Previews()[n].BITMAP), "preview " + n);
+			Click(main, "ID_File_Save");
+			using (Bitmap saved = new Bitmap(Path.Combine(outDir, "SignO1.png")))
+			using (Bitmap source = new Bitmap(Path.Combine(dir, "source.png")))
+			{
+				Assert.IsFalse(SameImage(source, saved));
+				Assert.IsFalse(SameImage(before[3], saved));
+			}
+		}
+
+		[Test]
+		public void FontAndColorChangeEveryPreviewAndAPreviewsMenuChangesItAlone()
+		{
+			AddRecord("Log In", null, false);
+			Start();
+			Bitmap[] before = Previews().Select(preview => preview.BITMAP).ToArray();
+
+			Answer("DialogForm", delegate(Form dialog)
+			{
+				ListBox sizes = Field<ListBox>(Field<FontDialog>(main, "fontDialog1"), "fontsizeListBox");
+				sizes.SelectedIndex = sizes.FindStringExact("20");
+				Press(dialog, "OK");
+			});
+			Click(main, "ID_Format_Label_Font");
+			for (int n = 0; n < 4; ++n)
+				Assert.IsFalse(SameImage(before[n], Previews()[n].BITMAP), "preview " + n);
+
+			// The dialogs open on the colour that the user then accepts.
+			Field<ColorDialog>(main, "colorDialog1").Color = Color.Red;
+			Answer("DialogForm", delegate(Form dialog) { Press(dialog, "OK"); });
+			Click(main, "ID_Format_Label_Color");
+			PreviewCtl off = Previews()[1];
+			Field<ColorDialog>(off, "colorDialog1").Color = Color.Blue;
+			Answer("DialogForm", delegate(Form dialog) { Press(dialog, "OK"); });
+			Click(off, "ID_Format_Color");
+
+			foreach (PreviewCtl preview in Previews())
+			{
+				Assert.AreEqual(preview != off, HasColor(preview.BITMAP, Color.Red), preview.Name);
+				Assert.AreEqual(preview == off, HasColor(preview.BITMAP, Color.Blue), preview.Name);
+			}
+		}
+
+		[Test]
+		public void ExitClosesTheMainWindow()
+		{
+			Start();
+			Click(main, "ID_File_Exit");
+			Assert.IsTrue(main.IsDisposed);
 		}
 	}
 }

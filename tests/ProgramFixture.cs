@@ -27,7 +27,7 @@ namespace BtnGen2.Tests
 		private System.Windows.Forms.Timer answering;
 		private Exception unhandled;
 
-		private static readonly string SettingsKey = "SOFTWARE\\" + Application.CompanyName
+		protected static readonly string SettingsKey = "SOFTWARE\\" + Application.CompanyName
 			+ "\\" + Application.ProductName + "\\settings";
 
 		[SetUp]
@@ -44,6 +44,8 @@ namespace BtnGen2.Tests
 			using (Bitmap bitmap = new Bitmap(80, 24))
 				bitmap.Save(image, ImageFormat.Png);
 
+			// No setting that an earlier test wrote is left over.
+			Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 				key.SetValue("DbFilePath", dbPath);
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
@@ -127,6 +129,53 @@ namespace BtnGen2.Tests
 			main.Show();
 			Application.DoEvents();
 			return main;
+		}
+
+		/// <summary>
+		/// Writes a source image of one colour into the installation folder and returns its path.
+		/// </summary>
+		protected string SourceImage(string name, Color color)
+		{
+			string path = Path.Combine(dir, name);
+			using (Bitmap bitmap = new Bitmap(80, 24))
+			{
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+					graphics.Clear(color);
+				bitmap.Save(path, ImageFormat.Png);
+			}
+			return path;
+		}
+
+		protected static bool SameImage(Bitmap first, Bitmap second)
+		{
+			for (int x = 0; x < first.Width; ++x)
+				for (int y = 0; y < first.Height; ++y)
+					if (first.GetPixel(x, y) != second.GetPixel(x, y))
+						return false;
+			return true;
+		}
+
+		protected static bool HasColor(Bitmap bitmap, Color color)
+		{
+			for (int x = 0; x < bitmap.Width; ++x)
+				for (int y = 0; y < bitmap.Height; ++y)
+					if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+						return true;
+			return false;
+		}
+
+		/// <summary>
+		/// Answers the main window's next open-file dialog by typing the path and pressing Open.
+		/// </summary>
+		protected void ChooseFile(string path)
+		{
+			OpenFileDialog dialog = Field<OpenFileDialog>(main, "openFileDialog1");
+			Answer("DialogForm", delegate(Form form)
+			{
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance)
+					.GetValue(dialog)).Text = path;
+				Press(form, "Open");
+			});
 		}
 
 		protected static T Field<T>(object owner, string name)

@@ -807,6 +807,7 @@ namespace BtnGen2
 			this.img4EDT.Size = new System.Drawing.Size(256, 20);
 			this.img4EDT.TabIndex = 1;
 			this.img4EDT.Text = "";
+			this.img4EDT.TextChanged += new System.EventHandler(this.img4EDT_TextChanged);
 			// 
 			// label8
 			// 
@@ -953,6 +954,11 @@ namespace BtnGen2
 		}
 
 		private void img3EDT_TextChanged(object sender, System.EventArgs e)
+		{
+			UpdateBtnImages();
+		}
+
+		private void img4EDT_TextChanged(object sender, System.EventArgs e)
 		{
 			UpdateBtnImages();
 		}
@@ -1260,6 +1266,8 @@ namespace BtnGen2
 						this.Cursor = Cursors.WaitCursor;
 
 						this.oleDbConnection1.Open();
+
+						this.m_dsButtons1.Clear();
 
 						// Fill our dataset
 						this.oleDbDataAdapter1.Fill (this.m_dsButtons1);

@@ -583,12 +583,6 @@ namespace BtnGen2
 				m_nGrfxType = (int)m_RegKey.GetValue("GraphicsType", m_nGrfxType);
                 m_RegKey.Close();
 				} 
-				else 
-			{
-				// If the per-user key is missing, the machine key is never read and
-				// m_strDbFilePath stays null. A null assigned to a TextBox shows as empty.
-				return false;
-			}
 
 			m_RegKey = Registry.LocalMachine.OpenSubKey( 
 				"SOFTWARE\\" + Application.CompanyName + 
