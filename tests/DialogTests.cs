@@ -18,6 +18,15 @@ namespace BtnGen2.Tests
 			return ((DataSet)grid.DataSource).Tables[grid.DataMember];
 		}
 
+		private static void DeleteTheSecondAndAddHelp(Form editor)
+		{
+			DataTable records = GridRecords(editor);
+			records.Rows[1].Delete();
+			DataRow added = records.NewRow();
+			added["vchButtonCaption"] = "Help";
+			records.Rows.Add(added);
+		}
+
 		[Test]
 		public void EditDataWritesRecordsOnOkAndNothingOnCancel()
 		{
@@ -27,13 +36,9 @@ namespace BtnGen2.Tests
 
 			Answer("DataEditor", delegate(Form editor)
 			{
-				DataTable records = GridRecords(editor);
 				// A record whose file name is null is changed, another deleted, a third added.
-				records.Rows[0]["vchButtonCaption"] = "Sign In";
-				records.Rows[1].Delete();
-				DataRow added = records.NewRow();
-				added["vchButtonCaption"] = "Help";
-				records.Rows.Add(added);
+				GridRecords(editor).Rows[0]["vchButtonCaption"] = "Sign In";
+				DeleteTheSecondAndAddHelp(editor);
 				Press(editor, "OK");
 			});
 			Click(main, "ID_Data_Edit_Data");
@@ -57,11 +62,7 @@ namespace BtnGen2.Tests
 
 			Answer("DataEditor", delegate(Form editor)
 			{
-				DataTable records = GridRecords(editor);
-				records.Rows[1].Delete();
-				DataRow added = records.NewRow();
-				added["vchButtonCaption"] = "Help";
-				records.Rows.Add(added);
+				DeleteTheSecondAndAddHelp(editor);
 				Press(editor, "OK");
 			});
 			Click(main, "ID_Data_Edit_Data");

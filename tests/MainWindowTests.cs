@@ -172,12 +172,13 @@ namespace BtnGen2.Tests
 		{
 			AddRecord("Log In", null, false);
 			Start();
-			Bitmap[] before = Previews().Select(preview => preview.BITMAP).ToArray();
+			PreviewCtl[] previews = Previews();
+			Bitmap[] before = previews.Select(preview => preview.BITMAP).ToArray();
 
 			Field<TextBox>(main, "labelEDT").Text = "Sign On";
 
 			for (int n = 0; n < 4; ++n)
-				Assert.IsFalse(SameImage(before[n], Previews()[n].BITMAP), "preview " + n);
+				Assert.IsFalse(SameImage(before[n], previews[n].BITMAP), "preview " + n);
 			Click(main, "ID_File_Save");
 			using (Bitmap saved = new Bitmap(Path.Combine(outDir, "SignO1.png")))
 			using (Bitmap source = new Bitmap(Path.Combine(dir, "source.png")))
@@ -192,7 +193,8 @@ namespace BtnGen2.Tests
 		{
 			AddRecord("Log In", null, false);
 			Start();
-			Bitmap[] before = Previews().Select(preview => preview.BITMAP).ToArray();
+			PreviewCtl[] previews = Previews();
+			Bitmap[] before = previews.Select(preview => preview.BITMAP).ToArray();
 
 			Answer("DialogForm", delegate(Form dialog)
 			{
@@ -202,18 +204,18 @@ namespace BtnGen2.Tests
 			});
 			Click(main, "ID_Format_Label_Font");
 			for (int n = 0; n < 4; ++n)
-				Assert.IsFalse(SameImage(before[n], Previews()[n].BITMAP), "preview " + n);
+				Assert.IsFalse(SameImage(before[n], previews[n].BITMAP), "preview " + n);
 
 			// The dialogs open on the colour that the user then accepts.
 			Field<ColorDialog>(main, "colorDialog1").Color = Color.Red;
 			Answer("DialogForm", delegate(Form dialog) { Press(dialog, "OK"); });
 			Click(main, "ID_Format_Label_Color");
-			PreviewCtl off = Previews()[1];
+			PreviewCtl off = previews[1];
 			Field<ColorDialog>(off, "colorDialog1").Color = Color.Blue;
 			Answer("DialogForm", delegate(Form dialog) { Press(dialog, "OK"); });
 			Click(off, "ID_Format_Color");
 
-			foreach (PreviewCtl preview in Previews())
+			foreach (PreviewCtl preview in previews)
 			{
 				Assert.AreEqual(preview != off, HasColor(preview.BITMAP, Color.Red), preview.Name);
 				Assert.AreEqual(preview == off, HasColor(preview.BITMAP, Color.Blue), preview.Name);
