@@ -49,7 +49,8 @@ namespace System.Data.OleDb
 		internal SqliteConnection Sqlite { get { return sqlite; } }
 
 		/// <summary>
-		/// Like Jet, opens an existing database file only.
+		/// Like Jet, opens an existing database file only, and reports an empty Data Source as a
+		/// database error, as it does a missing file.
 		/// </summary>
 		public override void Open()
 		{
@@ -57,7 +58,14 @@ namespace System.Data.OleDb
 			builder.DataSource = DataSource;
 			builder.FailIfMissing = true;
 			sqlite.ConnectionString = builder.ConnectionString;
-			sqlite.Open();
+			try
+			{
+				sqlite.Open();
+			}
+			catch (ArgumentException e)
+			{
+				throw new SqliteException(e.Message, e);
+			}
 		}
 
 		public override void Close()

@@ -1,7 +1,10 @@
 namespace BtnGen2.Tests
 {
+	using System;
 	using System.Data;
+	using System.Diagnostics;
 	using System.Drawing;
+	using System.IO;
 	using System.Windows.Forms;
 	using Microsoft.Win32;
 	using NUnit.Framework;
@@ -114,6 +117,43 @@ namespace BtnGen2.Tests
 			Click(main, "ID_Tools_Options");
 			Assert.AreEqual(outDir, Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("OutputDirPath"));
 			Assert.AreEqual(dbPath, Registry.LocalMachine.OpenSubKey(SettingsKey).GetValue("DbFilePath"));
+		}
+
+		private static void Chattr(string flag, string path)
+		{
+			using (Process chattr = Process.Start("chattr", flag + " " + path))
+			{
+				chattr.WaitForExit();
+				Assert.AreEqual(0, chattr.ExitCode, "chattr " + flag);
+			}
+		}
+
+		[Test]
+		public void OptionsWithoutRightsToTheMachineKeySaySoAndKeepTheUserSettings()
+		{
+			Start();
+			Registry.LocalMachine.DeleteSubKeyTree(SettingsKey);
+			// The machine-wide key cannot be created, as for a user without administrator rights.
+			string parent = Path.GetDirectoryName(Path.Combine(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"),
+				"LocalMachine", SettingsKey.Replace('\\', '/').ToLowerInvariant()));
+			Chattr("+i", parent);
+			try
+			{
+				string caption = null;
+				Answer("optionsFrm", delegate(Form options)
+				{
+					Field<TextBox>(options, "outputDirEDT").Text = dir;
+					Answer("MessageBoxForm", delegate(Form box) { caption = box.Text; Press(box, "OK"); });
+					Press(options, "OK");
+				});
+				Click(main, "ID_Tools_Options");
+				Assert.AreEqual(Application.ProductName, caption);
+			}
+			finally
+			{
+				Chattr("-i", parent);
+			}
+			Assert.AreEqual(dir, Registry.CurrentUser.OpenSubKey(SettingsKey).GetValue("OutputDirPath"));
 		}
 
 		[Test]

@@ -5,6 +5,7 @@ namespace BtnGen2.Tests
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
+	using Microsoft.Win32;
 	using NUnit.Framework;
 
 	[TestFixture]
@@ -32,6 +33,25 @@ namespace BtnGen2.Tests
 		}
 
 		[Test]
+		public void AMissingDatabaseFileIsReportedAndTheWindowOpensWithoutRecords()
+		{
+			File.Delete(dbPath);
+			int errors = 0;
+			Answer("MessageBoxForm", delegate(Form box) { ++errors; Press(box, "OK"); });
+			Start();
+
+			Assert.AreEqual(1, errors);
+			Assert.IsTrue(main.Visible);
+			Assert.AreEqual(0, main.GetRecordCount());
+
+			// Data > Edit data reports it too, and closes with nothing to edit.
+			Answer("MessageBoxForm", delegate(Form box) { ++errors; Press(box, "OK"); });
+			Click(main, "ID_Data_Edit_Data");
+			Assert.AreEqual(2, errors);
+			Assert.IsFalse(File.Exists(dbPath));
+		}
+
+		[Test]
 		public void SaveWritesTheRecordsImagesIntoTheOutputDirectory()
 		{
 			AddRecord("Log In\r\nNow", null, false);
@@ -54,17 +74,21 @@ namespace BtnGen2.Tests
 		}
 
 		[Test]
-		public void SaveWithAnEmptyOutputDirectoryShowsAnErrorAndWritesNothing()
+		public void SaveWithAnEmptyOrMissingOutputDirectoryShowsAnErrorAndWritesNothing()
 		{
 			AddRecord("Log In", null, false);
 			Start();
-			Field<TextBox>(main, "outputDirEDT").Text = "";
+			foreach (string outputDir in new string[] {"", Path.Combine(dir, "missing")})
+			{
+				Field<TextBox>(main, "outputDirEDT").Text = outputDir;
 
-			string caption = null;
-			Answer("MessageBoxForm", delegate(Form box) { caption = box.Text; Press(box, "OK"); });
-			Click(main, "ID_File_Save");
+				string caption = null;
+				Answer("MessageBoxForm", delegate(Form box) { caption = box.Text; Press(box, "OK"); });
+				Click(main, "ID_File_Save");
 
-			Assert.AreEqual(Application.ProductName, caption);
+				Assert.AreEqual(Application.ProductName, caption, outputDir);
+				Assert.AreEqual(Cursors.Default, main.Cursor);
+			}
 			Assert.AreEqual(0, Directory.GetFiles(outDir).Length);
 			Assert.AreEqual(2, Directory.GetFiles(dir).Length);
 		}
@@ -98,6 +122,26 @@ namespace BtnGen2.Tests
 
 			Assert.AreEqual(1, errors);
 			Assert.AreEqual(2, Directory.GetFiles(dir).Length);
+		}
+
+		[Test]
+		public void ExportStopsAtARecordWhoseImageIsNotSet()
+		{
+			AddRecord("One", null, false);
+			AddRecord("Two", null, true);
+			AddRecord("Three", null, false);
+			// No image for the On state.
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+				key.SetValue("ImageFile1Path", "");
+			Start();
+
+			int errors = 0;
+			Answer("MessageBoxForm", delegate(Form box) { ++errors; Press(box, "OK"); });
+			Click(main, "ID_FILE_Export");
+
+			Assert.AreEqual(1, errors);
+			CollectionAssert.AreEquivalent(new string[] {"One1.png"}, Directory.GetFiles(outDir).Select(Path.GetFileName));
+			Assert.AreEqual(Cursors.Default, main.Cursor);
 		}
 
 		[Test]
@@ -137,6 +181,16 @@ namespace BtnGen2.Tests
 			Click(main, "ID_File_Save");
 			using (Bitmap saved = new Bitmap(Path.Combine(outDir, "Go1.png")))
 				Assert.AreEqual(Color.Yellow.ToArgb(), saved.GetPixel(0, 0).ToArgb());
+
+			// A path typed by hand names no file until its last key: the preview keeps its image.
+			TextBox single = Field<TextBox>(main, "img4EDT");
+			string red = SourceImage("red.png", Color.Red);
+			single.Text = "";
+			foreach (char key in red.Substring(0, red.Length - 1))
+				single.Text += key;
+			Assert.AreEqual(Color.Yellow.ToArgb(), Field<PreviewCtl>(main, "singleBtnPCTL").BITMAP.GetPixel(0, 0).ToArgb());
+			single.Text = red;
+			Assert.AreEqual(Color.Red.ToArgb(), Field<PreviewCtl>(main, "singleBtnPCTL").BITMAP.GetPixel(0, 0).ToArgb());
 		}
 
 		[Test]
@@ -161,6 +215,10 @@ namespace BtnGen2.Tests
 				Assert.AreEqual(ImageFormat.Gif.Guid, gif.RawFormat.Guid);
 		}
 
+		/// <summary>
+		/// The four previews. A preview disposes the image it shows at its next paint, so a test
+		/// copies what it keeps.
+		/// </summary>
 		private PreviewCtl[] Previews()
 		{
 			return new string[] {"onBtnPCTL", "offBtnPCTL", "disBtnPCTL", "singleBtnPCTL"}
@@ -173,7 +231,7 @@ namespace BtnGen2.Tests
 			AddRecord("Log In", null, false);
 			Start();
 			PreviewCtl[] previews = Previews();
-			Bitmap[] before = previews.Select(preview => preview.BITMAP).ToArray();
+			Bitmap[] before = previews.Select(preview => new Bitmap(preview.BITMAP)).ToArray();
 
 			Field<TextBox>(main, "labelEDT").Text = "Sign On";
 
@@ -194,7 +252,7 @@ namespace BtnGen2.Tests
 			AddRecord("Log In", null, false);
 			Start();
 			PreviewCtl[] previews = Previews();
-			Bitmap[] before = previews.Select(preview => preview.BITMAP).ToArray();
+			Bitmap[] before = previews.Select(preview => new Bitmap(preview.BITMAP)).ToArray();
 
 			Answer("DialogForm", delegate(Form dialog)
 			{

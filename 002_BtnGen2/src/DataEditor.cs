@@ -214,6 +214,13 @@ namespace BtnGen2
 				this.oleDbConnection1.Open();
 				this.oleDbDataAdapter1.Fill (this.m_dsButtons1);
 			}
+			catch (System.Exception de) when (de is System.Data.DataException || de is System.Data.Common.DbException)
+			{
+				// Without the records there is nothing to edit.
+				MessageBox.Show (this, de.Message, Application.ProductName,
+								 MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.Close();
+			}
 			finally
 			{
 				this.oleDbConnection1.Close();

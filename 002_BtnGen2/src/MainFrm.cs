@@ -919,25 +919,25 @@ namespace BtnGen2
 
 		/// <summary>
 		/// Refreshes all four previews. The caption is always reassigned. A bitmap is replaced only
-		/// when its path box is non-empty, so clearing a path keeps the previous image. Every call
-		/// reloads all four files.
+		/// when its path box names an existing file, so clearing a path, or a path typed halfway,
+		/// keeps the previous image. Every call reloads all four files.
 		/// </summary>
 		public void UpdateBtnImages()
 		{
 			onBtnPCTL.LABEL = labelEDT.Text;
-			if (img1EDT.Text.Length > 0)
+			if (System.IO.File.Exists (img1EDT.Text))
 				onBtnPCTL.BITMAP = new Bitmap (img1EDT.Text);
 			
 			offBtnPCTL.LABEL = labelEDT.Text;
-			if (img2EDT.Text.Length > 0)
+			if (System.IO.File.Exists (img2EDT.Text))
 				offBtnPCTL.BITMAP = new Bitmap (img2EDT.Text);
 			
 			disBtnPCTL.LABEL = labelEDT.Text;
-			if (img3EDT.Text.Length > 0)
+			if (System.IO.File.Exists (img3EDT.Text))
 				disBtnPCTL.BITMAP = new Bitmap (img3EDT.Text);
 			
 			singleBtnPCTL.LABEL = labelEDT.Text;
-			if (img4EDT.Text.Length > 0)
+			if (System.IO.File.Exists (img4EDT.Text))
 				singleBtnPCTL.BITMAP = new Bitmap (img4EDT.Text);
 
 		}
@@ -1023,7 +1023,7 @@ namespace BtnGen2
 			String strOutPath;
 			int nLength;
 
-			// The cursor is saved so that both return paths can put it back.
+			// The cursor is saved so that every return path can put it back.
 			Cursor holdCursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
 			
@@ -1064,6 +1064,34 @@ namespace BtnGen2
 			{
 				strOutPath += (MakeOutFileName());
 				strOutPath += (recIDEDT.Text);
+			}
+
+			// A folder that does not exist, such as a mistyped output directory or one named by a
+			// separator in the file name, cannot take the files, so nothing is written.
+			String strOutDir = System.IO.Path.GetDirectoryName (strOutPath);
+			if (!System.IO.Directory.Exists (strOutDir))
+			{
+				MessageBox.Show (this, "Directory does not exist: " + strOutDir, 
+									Application.ProductName,
+									MessageBoxButtons.OK,
+									MessageBoxIcon.Error);
+				this.Cursor = holdCursor;
+
+				return (false);
+			}
+
+			// A state whose image source is not set has no preview to save, so nothing is written.
+			if (mulstateCHK.Checked
+				? onBtnPCTL.BITMAP == null || offBtnPCTL.BITMAP == null || disBtnPCTL.BITMAP == null
+				: singleBtnPCTL.BITMAP == null)
+			{
+				MessageBox.Show (this, "Image source is empty", 
+									Application.ProductName,
+									MessageBoxButtons.OK,
+									MessageBoxIcon.Error);
+				this.Cursor = holdCursor;
+
+				return (false);
 			}
 
 			// Only the JPG cases use this encoder and the quality-100 parameter. The other formats
@@ -1230,10 +1258,11 @@ namespace BtnGen2
 
 				// Fill our dataset
 				this.oleDbDataAdapter1.Fill (this.m_dsButtons1);
+				m_dsButtons1_PositionChanged();
 
 			}
 
-			catch (System.Data.DataException de)
+			catch (System.Exception de) when (de is System.Data.DataException || de is System.Data.Common.DbException)
 			{
 				MessageBox.Show (null, de.Message,
 									Application.ProductName,
@@ -1271,10 +1300,11 @@ namespace BtnGen2
 
 						// Fill our dataset
 						this.oleDbDataAdapter1.Fill (this.m_dsButtons1);
+						m_dsButtons1_PositionChanged();
 
 					}
 
-					catch (System.Data.DataException de)
+					catch (System.Exception de) when (de is System.Data.DataException || de is System.Data.Common.DbException)
 					{
 						MessageBox.Show (null, de.Message,
 											Application.ProductName,
@@ -1338,6 +1368,7 @@ namespace BtnGen2
 			AboutDlgFrm aboutDlg = new AboutDlgFrm();
 
 			aboutDlg.ShowDialog(this);
+			aboutDlg.Dispose();
 		}
 
 		//////////////////////////////////////////////////////

@@ -96,7 +96,7 @@ namespace BtnGen2
 			get
 			{
 				// The getter returns the captioned copy, not the bitmap that was set, and it stays
-				// null until the first paint after a bitmap is assigned.
+				// null until the first paint after a bitmap is assigned. The next paint disposes it.
 				return m_bmpToScreen;
 			}
 		}
@@ -178,17 +178,23 @@ namespace BtnGen2
 						  format);
 			gr.Dispose();
 			scr.Dispose();
+			Brush.Dispose();
+			LabelFont.Dispose();
 
+			if (m_bmpToScreen != null)
+				m_bmpToScreen.Dispose();
 			m_bmpToScreen = NewImage;
 		}
 
 		protected override void OnFontChanged(EventArgs e)
 		{
+			base.OnFontChanged(e);
 			Refresh();
 		}
 
 		protected override void OnForeColorChanged(EventArgs e)
 		{
+			base.OnForeColorChanged(e);
 			Refresh();
 		}
 

@@ -99,7 +99,7 @@ namespace BtnGen2
 			mainFrm.MoveFirst();
 			for (int nRecord = 0; nRecord < nCount; ++nRecord)
 			{
-				// An empty output directory saves nothing and stops the export.
+				// A record that cannot be saved (no output directory, or no image) stops the export.
 				if (!mainFrm.ExportBtnImagesSingle())
 					break;
 				progressBar1.PerformStep();

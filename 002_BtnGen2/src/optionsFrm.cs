@@ -547,10 +547,17 @@ namespace BtnGen2
 
 			// The database path is kept per machine, while every other setting is kept per user. A
 			// failure on the user key returns before this point, so the database path is then not
-			// saved.
-			m_RegKey = Registry.LocalMachine.CreateSubKey( 
-				"SOFTWARE\\" + Application.CompanyName + 
-				"\\" + Application.ProductName + "\\settings");
+			// saved. A user without the rights to the machine key gets the message below.
+			try
+			{
+				m_RegKey = Registry.LocalMachine.CreateSubKey( 
+					"SOFTWARE\\" + Application.CompanyName + 
+					"\\" + Application.ProductName + "\\settings");
+			}
+			catch (Exception e) when (e is UnauthorizedAccessException || e is System.Security.SecurityException)
+			{
+				m_RegKey = null;
+			}
 
 			if (m_RegKey == null) {
 				MessageBox.Show(this,"Could not create/open a registry\n" + 
