@@ -38,7 +38,7 @@ namespace BtnGen2.Tests
 			Directory.CreateDirectory(outDir);
 			dbPath = Path.Combine(dir, "BtnGen2DB.mdb");
 			string schema = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
-				"../../002_BtnGen2/src/BtnGen2DB.sql");
+				"../../BtnGen2/BtnGen2DB.sql");
 			Sql(File.ReadAllText(schema));
 			string image = Path.Combine(dir, "source.png");
 			using (Bitmap bitmap = new Bitmap(80, 24))
