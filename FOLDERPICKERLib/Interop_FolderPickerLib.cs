@@ -22,28 +22,12 @@ namespace FOLDERPICKERLib {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
-            System.Guid tmp2 = new System.Guid(new byte[] {
-                        97, 
-                        139, 
-                        52, 
-                        223, 
-                        8, 
-                        215, 
-                        81, 
-                        69, 
-                        187, 
-                        123, 
-                        140, 
-                        130, 
-                        123, 
-                        45, 
-                        222, 
-                        15});
-            // Looks up the connection point for the event interface whose id is built from the
-            // bytes above; sinks are attached through it.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
+            System.Guid eventInterfaceId = typeof(_DFolderPickerEvents).GUID;
+            // Looks up the connection point for the event interface; sinks are attached through
+            // it.
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             // This list is created only here, so it stays null until Init runs.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
