@@ -1195,7 +1195,7 @@ namespace BtnGen2
 			for (nCount = 0; nCount < length; ++nCount)
 			{
 				c = baseStr[nCount];
-				if ((c != ' ') && (c != 9) && (c != '\n') && (c != 13))
+				if ((c != ' ') && (c != '\t') && (c != '\n') && (c != '\r'))
 				{
 					tempStr += baseStr[nCount];
 				}
