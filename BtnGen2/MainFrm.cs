@@ -1378,8 +1378,7 @@ namespace BtnGen2
 		public void MoveFirst()
 		{
 			// Change record position in the button record set
-			this.BindingContext [m_dsButtons1, "tblButtons"].Position = 
-				this.BindingContext [m_dsButtons1, "tblButtons"].Position = 0;
+			this.BindingContext [m_dsButtons1, "tblButtons"].Position = 0;
 
 			m_dsButtons1_PositionChanged();
 
